@@ -1,0 +1,5 @@
+using UnityEngine;
+
+public class Controller3D : MonoBehaviour {
+	public bool isAutoControled;
+}

@@ -1,0 +1,1 @@
+public enum DOOR_STATE { OPEN, CLOSED }

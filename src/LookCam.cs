@@ -1,0 +1,5 @@
+using UnityEngine;
+
+public class LookCam : MonoBehaviour {
+	public float m_LookAngle;
+}

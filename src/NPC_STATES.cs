@@ -1,0 +1,1 @@
+public enum NPC_STATES { IDLE, WALK }
