@@ -196,6 +196,7 @@ public class JobTests {
 		Shown (true, fire.FarmerAlertCam, fire.TargetObj);
 		Assert.Same (fire.TargetObj.transform, player.myArrow.target);
 		Engine.Run (7.92f);
+		Shown (true, fire.FarmerAlertCam);
 		Assert.Equal (new Vector3 (-2, 0, 0), farmer.transform.position);
 		Assert.Equal ((int)NPC_STATES.IDLE, animator.GetInteger ("State"));
 		Assert.True (fire.allFires [0].startSize >= 12 && fire.transform.position.y > 1);
