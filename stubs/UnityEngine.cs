@@ -148,8 +148,9 @@ namespace UnityEngine {
 			MathF.Sqrt ((a.x - b.x) * (a.x - b.x) + (a.y - b.y) * (a.y - b.y) + (a.z - b.z) * (a.z - b.z));
 
 		public static Vector3 MoveTowards (Vector3 current, Vector3 target, float maxDistanceDelta) {
-			float distance = Distance (current, target), part = maxDistanceDelta / distance;
+			float distance = Distance (current, target);
 			if (distance <= maxDistanceDelta) return target;
+			float part = maxDistanceDelta / distance;
 			return new Vector3 (current.x + (target.x - current.x) * part, current.y + (target.y - current.y) * part, current.z + (target.z - current.z) * part);
 		}
 

@@ -135,7 +135,7 @@ public class JobTests {
 	}
 
 	[Fact]
-	public void EnableTemporaryCamDoesNothingFurtherWithoutACamera () {
+	public void EnableTemporaryCamShowsItsCameraOnlyWhenItHasOne () {
 		var checkPoint = Level.Add ("Check point").AddComponent<EnableTemporaryCam> ();
 		var camera = Level.Add ("Temporary cam", active: false);
 		checkPoint.colliderObj = Level.Add ("Barrier");
