@@ -5,11 +5,11 @@ using UnityEngine.UI;
 using Xunit;
 
 // Each test loads the scene afresh; in one class, the tests run one at a time.
-public class JobTests {
+public class GameTests {
 	readonly StringWriter printed = new ();
 	readonly PlayerContoller player;
 
-	public JobTests () {
+	public GameTests () {
 		Level.Load ();
 		Console.SetOut (printed);
 		player = Level.Player.GetComponent<PlayerContoller> ();
